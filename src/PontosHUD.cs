@@ -1,0 +1,52 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Shows and saves a separate point count for each player, taken from the Text on this same object.
+/// </summary>
+public class PontosHUD : MonoBehaviour
+{  
+    Text PontosTexto01;
+    Text PontosTexto02;
+    public int totalPontos01;
+    public int pontos01;
+    public int totalPontos02;
+    public int pontos02;
+
+    public GameObject Player01;
+    public GameObject Player02;
+    void Start()
+    {
+       PontosTexto01 = GetComponent<Text>();
+       PontosTexto02 = GetComponent<Text>();
+
+       // The saved totals are read here, but the running counts start at zero and are never seeded
+       // from them.
+       totalPontos01 = (int)PlayerPrefs.GetInt("pontos01");
+       Debug.Log(PlayerPrefs.GetInt("pontos01"));
+       totalPontos02 = (int)PlayerPrefs.GetInt("pontos02");
+       Debug.Log(PlayerPrefs.GetInt("pontos02"));
+    }
+
+    void Update()
+    { 
+       PontosTexto01.text=pontos01.ToString();
+       PontosTexto02.text=pontos02.ToString();
+    }
+
+    void OnTriggerEnter2D(Collider2D collision)
+    {
+       if(Player01.CompareTag("Osso"))
+       {
+          pontos01=pontos01 + 1;
+          // Saves the running count, not a total, so each new scene overwrites the earlier value.
+          PlayerPrefs.SetInt("pontos01",pontos01);
+       }
+       if(Player02.CompareTag("Osso"))
+       {
+          pontos02=pontos02 + 1;
+          PlayerPrefs.SetInt("pontos02",pontos02);
+       }
+    }
+
+}
