@@ -26,10 +26,7 @@ public class OssoMovimento : MonoBehaviour
         transform.Translate(Vector3.left * velocidadeOsso * Time.deltaTime);
         
     }
-    /// <summary>
-    /// The name differs from OnTriggerEnter2D, so Unity never calls this method on a trigger.
-    /// </summary>
-    void OnTriggerEntrer2D(Collider2D collision)
+    void OnTriggerEnter2D(Collider2D collision)
     {
         
         if(collision.tag == "Player01")
