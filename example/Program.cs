@@ -203,16 +203,14 @@ public static class Program
         Objeto("GeracaoMoeda", 8, 2, camera, typeof(GeracaoMoeda)).GetComponent<GeracaoMoeda>()._moeda = moeda;
 
         var objetos = Objeto("SpawnObjetos", 8, 0.5f, camera, typeof(SpawnObjetos)).GetComponent<SpawnObjetos>();
-        objetos.Hidrante01 = Prefab("Hidrante", "Inimigo", 0.6f, 1, false, typeof(Rigidbody2D), typeof(ObstaculoController));
-        objetos.Hidrante01.GetComponent<Rigidbody2D>().gravityScale = 0;
+        objetos.Hidrante01 = ComCorpo("Hidrante", "Inimigo", 0.6f, 1, typeof(ObstaculoController));
         objetos.Hidrante01.GetComponent<ObstaculoController>()._velocidadeObstaculo = 3;
-        objetos.Frisbee01 = Prefab("Frisbee01", "Inimigo", 0.6f, 0.4f, false, typeof(Rigidbody2D), typeof(MovimentoObjetos));
-        objetos.Frisbee02 = Prefab("Frisbee02", "Inimigo", 0.6f, 0.4f, false, typeof(Rigidbody2D), typeof(MovimentoObjetos));
-        objetos.Frisbee01.GetComponent<Rigidbody2D>().gravityScale = objetos.Frisbee02.GetComponent<Rigidbody2D>().gravityScale = 0;
+        objetos.Frisbee01 = ComCorpo("Frisbee01", "Inimigo", 0.6f, 0.4f, typeof(MovimentoObjetos));
+        objetos.Frisbee02 = ComCorpo("Frisbee02", "Inimigo", 0.6f, 0.4f, typeof(MovimentoObjetos));
 
         Objeto("SpawnChao", 8, -1, camera, typeof(SpawnChao)).GetComponent<SpawnChao>().Chao01 = Prefab("Chao01", "Untagged", 0, 0, false, typeof(FundoMovimento));
-        Objeto("GeracaoArvores", 8, 4, camera, typeof(GeracaoArvores)).GetComponent<GeracaoArvores>().Arvores01 = Cenario("Arvore", 1, 3);
-        Objeto("MontanhasGeracao", 8, 3.5f, camera, typeof(MontanhasGeracao)).GetComponent<MontanhasGeracao>().Montanhas01 = Cenario("Montanha", 3, 2);
+        Objeto("GeracaoArvores", 8, 4, camera, typeof(GeracaoArvores)).GetComponent<GeracaoArvores>().Arvores01 = ComCorpo("Arvore", "Untagged", 1, 3, typeof(FundoMovimento));
+        Objeto("MontanhasGeracao", 8, 3.5f, camera, typeof(MontanhasGeracao)).GetComponent<MontanhasGeracao>().Montanhas01 = ComCorpo("Montanha", "Untagged", 3, 2, typeof(FundoMovimento));
         var nuvens = Objeto("NuvensGeracao", 8, 4.5f, camera, typeof(NuvensGeracao)).GetComponent<NuvensGeracao>();
         (nuvens.Nuvem01, nuvens.Nuvem02, nuvens.Nuvem03, nuvens.Nuvem04) = (Nuvem("Nuvem01"), Nuvem("Nuvem02"), Nuvem("Nuvem03"), Nuvem("Nuvem04"));
 
@@ -225,13 +223,14 @@ public static class Program
     static GameObject Nuvem(string nome) => Prefab(nome, "Untagged", 0, 0, false, typeof(FundoMovimento));
 
     /// <summary>
-    /// Scenery with a body, so that it hears the "Destruido" collider.
+    /// A prefab moved by its script, with a body that does not fall, so that it meets the players
+    /// and the "Destruido" collider.
     /// </summary>
-    static GameObject Cenario(string nome, float largura, float altura)
+    static GameObject ComCorpo(string nome, string tag, float largura, float altura, Type script)
     {
-        var cenario = Prefab(nome, "Untagged", largura, altura, false, typeof(Rigidbody2D), typeof(FundoMovimento));
-        cenario.GetComponent<Rigidbody2D>().gravityScale = 0;
-        return cenario;
+        var prefab = Prefab(nome, tag, largura, altura, false, typeof(Rigidbody2D), script);
+        prefab.GetComponent<Rigidbody2D>().gravityScale = 0;
+        return prefab;
     }
 
     static void Fase02()
