@@ -36,8 +36,7 @@ public class Player02Controle : MonoBehaviour
 
     void FixedUpdate()
     {
-        // A force applied in one physics step; it only works if that step runs before the next
-        // Update clears the flag.
+        // A force applied in one physics step; the flag holds until that step runs.
         if(_pulando)
         {
             _Player02RD2D.AddForce(new Vector2(0f,_puloForca));
@@ -63,6 +62,6 @@ public class Player02Controle : MonoBehaviour
     public void Pular()
     {
         // GetKeyDown is true for one frame only, so holding W does not jump again.
-        _pulando = Input.GetKeyDown(KeyCode.W) && _noChao ? true : false;
+        _pulando = _pulando || Input.GetKeyDown(KeyCode.W) && _noChao ? true : false;
     }
 }

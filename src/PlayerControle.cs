@@ -37,8 +37,7 @@ public class PlayerControle : MonoBehaviour
 
     void FixedUpdate()
     {
-        // The next Update overwrites the flag, so a frame with no physics step in between loses
-        // the jump.
+        // The flag holds through frames with no physics step in between until the jump is applied.
         if(_pulando)
         {
             _Player01RD2D.AddForce(new Vector2(0f,_puloForca));
@@ -65,6 +64,6 @@ public class PlayerControle : MonoBehaviour
     public void Pular()
     {
         // Jumping needs the key press and contact with the ground in the same frame.
-        _pulando = Input.GetKeyDown(KeyCode.UpArrow) && _noChao ? true : false;
+        _pulando = _pulando || Input.GetKeyDown(KeyCode.UpArrow) && _noChao ? true : false;
     }
 }

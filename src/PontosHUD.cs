@@ -2,12 +2,13 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Shows and saves a separate point count for each player, taken from the Text on this same object.
+/// Shows and saves a separate point count for each player: the first on the Text on this same
+/// object, the second on the Text it is given.
 /// </summary>
 public class PontosHUD : MonoBehaviour
 {  
     Text PontosTexto01;
-    Text PontosTexto02;
+    public Text PontosTexto02;
     public int totalPontos01;
     public int pontos01;
     public int totalPontos02;
@@ -18,10 +19,8 @@ public class PontosHUD : MonoBehaviour
     void Start()
     {
        PontosTexto01 = GetComponent<Text>();
-       PontosTexto02 = GetComponent<Text>();
 
-       // The saved totals are read here, but the running counts start at zero and are never seeded
-       // from them.
+       // The saved totals are read here; the running counts start at zero and are added to them.
        totalPontos01 = (int)PlayerPrefs.GetInt("pontos01");
        Debug.Log(PlayerPrefs.GetInt("pontos01"));
        totalPontos02 = (int)PlayerPrefs.GetInt("pontos02");
@@ -39,13 +38,12 @@ public class PontosHUD : MonoBehaviour
        if(Player01.CompareTag("Osso"))
        {
           pontos01=pontos01 + 1;
-          // Saves the running count, not a total, so each new scene overwrites the earlier value.
-          PlayerPrefs.SetInt("pontos01",pontos01);
+          PlayerPrefs.SetInt("pontos01",totalPontos01 + pontos01);
        }
        if(Player02.CompareTag("Osso"))
        {
           pontos02=pontos02 + 1;
-          PlayerPrefs.SetInt("pontos02",pontos02);
+          PlayerPrefs.SetInt("pontos02",totalPontos02 + pontos02);
        }
     }
 

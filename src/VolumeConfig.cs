@@ -8,8 +8,8 @@ public class VolumeConfig : MonoBehaviour
 
     private void Start()
     {
-        // GetFloat returns 0 when "volume" was never saved, so audio starts silent.
-        volumeSom.value = PlayerPrefs.GetFloat("volume");
+        // Full volume until a volume was saved.
+        volumeSom.value = PlayerPrefs.GetFloat("volume", 1);
     }
 
     void Update()

@@ -77,7 +77,9 @@ public class JogosTests
     [Fact]
     public void VolumeVaiParaAMusicaEVoltaSalvo()
     {
-        Jogar("0.1", "slide Volume 0.3", "0.1");
+        Jogar("0.1");
+        Assert.Equal(1f, Em<AudioSource>("Musica").volume);
+        Jogar("slide Volume 0.3", "0.1");
         Assert.Equal(0.3f, Em<AudioSource>("Musica").volume);
         Abrir("Menu");
         Assert.Equal(0.3f, Em<Slider>("Volume").value);
@@ -337,12 +339,16 @@ public class JogosTests
         hud.GetComponent<BoxCollider2D>().isTrigger = true;
         var pontos = hud.GetComponent<PontosHUD>();
         pontos.Player01 = new GameObject("Player01") { tag = "Osso" };
-        pontos.Player02 = new GameObject("Player02") { tag = "Osso" };
+        pontos.Player02 = new GameObject("Player02") { tag = "Player02" };
+        pontos.PontosTexto02 = new GameObject("Pontos02", typeof(Text)).GetComponent<Text>();
         new GameObject("Osso", typeof(Rigidbody2D), typeof(BoxCollider2D)).transform.position = new Vector3(0, 3);
         Jogar("1");
-        Assert.Equal((1, 1), (pontos.pontos01, pontos.pontos02));
-        Assert.Equal("1", hud.GetComponent<Text>().text);
-        Assert.Equal((1, 1), (PlayerPrefs.GetInt("pontos01"), PlayerPrefs.GetInt("pontos02")));
+        pontos.Player02.tag = "Osso";
+        new GameObject("Osso", typeof(Rigidbody2D), typeof(BoxCollider2D)).transform.position = new Vector3(0, 3);
+        Jogar("1");
+        Assert.Equal((2, 1), (pontos.pontos01, pontos.pontos02));
+        Assert.Equal(("2", "1"), (hud.GetComponent<Text>().text, pontos.PontosTexto02.text));
+        Assert.Equal((2, 1), (PlayerPrefs.GetInt("pontos01"), PlayerPrefs.GetInt("pontos02")));
     }
 
     [Fact]
