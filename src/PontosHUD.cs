@@ -21,9 +21,9 @@ public class PontosHUD : MonoBehaviour
        PontosTexto01 = GetComponent<Text>();
 
        // The saved totals are read here; the running counts start at zero and are added to them.
-       totalPontos01 = (int)PlayerPrefs.GetInt("pontos01");
+       totalPontos01 = PlayerPrefs.GetInt("pontos01");
        Debug.Log(PlayerPrefs.GetInt("pontos01"));
-       totalPontos02 = (int)PlayerPrefs.GetInt("pontos02");
+       totalPontos02 = PlayerPrefs.GetInt("pontos02");
        Debug.Log(PlayerPrefs.GetInt("pontos02"));
     }
 

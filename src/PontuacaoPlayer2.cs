@@ -14,7 +14,7 @@ public class PontuacaoPlayer2 : MonoBehaviour
     {
         pontuacao = 0;
         // Reads key "pontuacao", which no code here writes, so it gives the default 0.
-        totalPontuacao = (int)PlayerPrefs.GetInt("pontuacao");
+        totalPontuacao = PlayerPrefs.GetInt("pontuacao");
         Debug.Log(PlayerPrefs.GetInt("pontuacao"));
     }
 

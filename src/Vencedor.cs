@@ -24,12 +24,12 @@ public class Vencedor : MonoBehaviour
         // show the draw text.
         if(p1 > p2)
         {
-            vencedor.text = Player01.ToString();
+            vencedor.text = Player01;
         }
         else if(p2 > p1)
         {
-            vencedor.text = Player02.ToString(); 
+            vencedor.text = Player02; 
         }
-        else { vencedor.text = Empate.ToString(); }
+        else { vencedor.text = Empate; }
     }
 }
