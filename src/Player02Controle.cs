@@ -55,13 +55,13 @@ public class Player02Controle : MonoBehaviour
 
     public void Agachar()
     {
-        _agachando = Input.GetKey(KeyCode.S) ? true : false;
+        _agachando = Input.GetKey(KeyCode.S);
         _anime.SetBool("Agachar", _agachando);
     }
 
     public void Pular()
     {
         // GetKeyDown is true for one frame only, so holding W does not jump again.
-        _pulando = _pulando || Input.GetKeyDown(KeyCode.W) && _noChao ? true : false;
+        _pulando = _pulando || Input.GetKeyDown(KeyCode.W) && _noChao;
     }
 }

@@ -57,13 +57,13 @@ public class PlayerControle : MonoBehaviour
 
     public void Agachar()
     {
-        _agachando = Input.GetKey(KeyCode.DownArrow)? true : false;
+        _agachando = Input.GetKey(KeyCode.DownArrow);
         _anime.SetBool("Agachar", _agachando);
     }
 
     public void Pular()
     {
         // Jumping needs the key press and contact with the ground in the same frame.
-        _pulando = _pulando || Input.GetKeyDown(KeyCode.UpArrow) && _noChao ? true : false;
+        _pulando = _pulando || Input.GetKeyDown(KeyCode.UpArrow) && _noChao;
     }
 }
