@@ -58,7 +58,7 @@ public class GameController : MonoBehaviour
         MoedasAtual01++;
         // text = Variavel
         Moedas01Texto.text = MoedasAtual01.ToString();
-        //Salva o valor da variavel MoedasAtual no Player prefs(disco do player), atrav�s do Keys(nome do local) possibilitando posteriormente o load dos dados.
+        //Salva o valor da variavel MoedasAtual no Player prefs(disco do player), através do Keys(nome do local) possibilitando posteriormente o load dos dados.
         PlayerPrefs.SetInt("score01",MoedasAtual01);
     }
 
@@ -68,7 +68,7 @@ public class GameController : MonoBehaviour
         MoedasAtual02++;
         // text = Variavel
         Moedas02Texto.text = MoedasAtual02.ToString();
-        //Salva o valor da variavel MoedasAtual no Player prefs(disco do player), atrav�s do Keys(nome do local) possibilitando posteriormente o load dos dados.
+        //Salva o valor da variavel MoedasAtual no Player prefs(disco do player), através do Keys(nome do local) possibilitando posteriormente o load dos dados.
         PlayerPrefs.SetInt("score02",MoedasAtual02);
     }
 }
